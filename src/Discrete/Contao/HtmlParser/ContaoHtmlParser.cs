@@ -1,0 +1,15 @@
+using MireTix.Discrete.General.HtmlParser;
+using MireTix.Parser;
+using MireTix.Parser.Html;
+using MireTix.Helper.Xml;
+using MireTix.Results;
+using System.Xml.XPath;
+using MireTix.Extensions;
+
+namespace MireTix.Discrete.Contao.HtmlParser
+{
+    internal sealed class ContaoHtmlParser : GeneralHtmlParser
+    {
+
+    }
+}

@@ -1,0 +1,18 @@
+/*
+ * Inherits the general plain-link lookup unchanged, so Joomla pages are searched with the same
+ * fixed ids, classes and nav-word fallback.
+ */
+using MireTix.Discrete.General.MenuParser;
+using MireTix.Main;
+using MireTix.Parser;
+#pragma warning disable 1591
+
+namespace MireTix.Discrete.Joomla.MenuParser
+{
+    sealed class JoomlaMenuParserDetailsMainLinksOnly : GeneralMenuParserDetailsMainLinksOnly
+    {
+        public JoomlaMenuParserDetailsMainLinksOnly(HtmlImportConfiguration importConfiguration, IParserFollowChecker followChecker)
+            : base(importConfiguration, followChecker)
+        {}
+    }
+}

@@ -1,0 +1,51 @@
+using MireTix.Discrete.General;
+using MireTix.Discrete.NorvoFen.HtmlParser;
+using MireTix.Discrete.NorvoFen.Importer;
+using MireTix.Discrete.NorvoFen.MenuParser;
+using MireTix.Importer.Base;
+using MireTix.Main;
+using MireTix.Parser;
+using MireTix.Parser.Html;
+using MireTix.Parser.Menu;
+using MireTix.Results;
+using ObriZo.ContentDetectionShared;
+
+namespace MireTix.Discrete.NorvoFen
+{
+    internal sealed class NorvoFenDiscrete : GeneralDiscrete
+    {
+        public NorvoFenDiscrete(HtmlImportConfiguration importConfiguration)
+            : base(importConfiguration)
+        { }
+
+        public override bool IsSuitableForHtml(string htmlContent)
+        {
+            return CmsTypeDetector.Detect(htmlContent) == CmsType.NorvoFen;
+        }
+
+        public override CmsType CmsType
+        {
+            get { return CmsType.NorvoFen; }
+        }
+
+        public override PageImporterBase CreateImporter(ImportedPage page)
+        {
+            return new NorvoFenPageImporter(page);
+        }
+
+        public override MenuParserBase CreateMenuParser()
+        {
+            return new NorvoFenMenuParser(ImportConfiguration, this);
+        }
+
+        public override HtmlParserBase CreateHtmlParser()
+        {
+            return new NorvoFenHtmlParser();
+        }
+
+        public override bool WantFollowUri(System.Uri absoluteUri, UriType linkType)
+        {
+            return true;
+        }
+    }
+}

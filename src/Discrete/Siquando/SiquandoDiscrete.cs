@@ -1,0 +1,62 @@
+using MireTix.Discrete.Base;
+using MireTix.Discrete.Siquando.HtmlParser;
+using MireTix.Discrete.Siquando.Importer;
+using MireTix.Discrete.Siquando.MenuParser;
+using MireTix.Importer.Base;
+using MireTix.Main;
+using MireTix.Parser;
+using MireTix.Parser.Html;
+using MireTix.Parser.Menu;
+using MireTix.Results;
+using ObriZo.ContentDetectionShared;
+
+namespace MireTix.Discrete.Siquando
+{
+    internal class SiquandoDiscrete : DiscreteBase
+    {
+        public SiquandoDiscrete(HtmlImportConfiguration importConfiguration) : base(importConfiguration)
+        { }
+
+        public override bool IsSuitableForHtml(string htmlContent)
+        {
+            return CmsTypeDetector.Detect(htmlContent) == CmsType.Siquando;
+        }
+
+        public override CmsType CmsType
+        {
+            get { return CmsType.Siquando; }
+        }
+
+        public override PageImporterBase CreateImporter(ImportedPage page)
+        {
+            return new SiquandoPageImporter(page);
+        }
+
+        public override MenuParserBase CreateMenuParser()
+        {
+            return new SiquandoMenuParser(ImportConfiguration, this);
+        }
+
+        public override HtmlParserBase CreateHtmlParser()
+        {
+            return new SiquandoHtmlParser();
+        }
+
+        public override bool WantFollowUri(System.Uri absoluteUri, UriType linkType)
+        {
+            if (absoluteUri == null)
+            {
+                return true;
+            }
+
+            var u = absoluteUri.OriginalString.ToLowerInvariant();
+            if (u.Contains("/plaintext/") || u.Contains("/printable/"))
+            {
+                return false;
+            }
+            
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using MireTix.Discrete.Base;
+using MireTix.Discrete.Typo3.HtmlParser;
+using MireTix.Discrete.Typo3.Importer;
+using MireTix.Discrete.Typo3.MenuParser;
+using MireTix.Main;
+using MireTix.Parser;
+using MireTix.Parser.Html;
+using MireTix.Parser.Menu;
+using MireTix.Results;
+using ObriZo.ContentDetectionShared;
+using MireTix.Discrete.General;
+
+namespace MireTix.Discrete.Typo3
+{
+	sealed class Typo3Discrete : GeneralDiscrete
+	{
+		public Typo3Discrete(HtmlImportConfiguration importConfiguration)
+			: base(importConfiguration)
+		{
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.IsSuitableForHtml"/> method.
+		/// </summary>
+		/// <param name="htmlContent"></param>
+		/// <returns></returns>
+		public override bool IsSuitableForHtml(string htmlContent)
+		{
+			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.Typo3;
+			return result;
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.CmsType"/> property.
+		/// </summary>
+		public override CmsType CmsType
+		{
+			get
+			{
+				return CmsType.Typo3;
+			}
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.CreateImporter"/> method.
+		/// </summary>
+		/// <param name="page"></param>
+		/// <returns></returns>
+		public override PageImporterBase CreateImporter(ImportedPage page)
+		{
+			return new Typo3PageImporter(page);
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.CreateMenuParser"/> method.
+		/// </summary>
+		/// <returns></returns>
+		public override MenuParserBase CreateMenuParser()
+		{
+			return new Typo3MenuParser(ImportConfiguration, this);
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.CreateHtmlParser"/> method.
+		/// </summary>
+		/// <returns></returns>
+		public override HtmlParserBase CreateHtmlParser()
+		{
+			return new Typo3HtmlParser();
+		}
+
+
+		/// <summary>
+		/// Overrides the <see cref="GeneralDiscrete.WantFollowUri"/> method.
+		/// </summary>
+		/// <param name="absoluteUri"></param>
+		/// <param name="linkType"></param>
+		/// <returns></returns>
+		public override bool WantFollowUri(Uri absoluteUri, UriType linkType)
+		{
+			return true;
+		}
+	}
+}
