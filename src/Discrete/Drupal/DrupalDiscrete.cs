@@ -1,5 +1,6 @@
 using System;
 using MireTix.Discrete.Base;
+using MireTix.Importer.Base;
 using MireTix.Discrete.Drupal.HtmlParser;
 using MireTix.Discrete.Drupal.Importer;
 using MireTix.Discrete.Drupal.MenuParser;

@@ -1,5 +1,6 @@
 using System;
 using MireTix.Discrete.Base;
+using MireTix.Importer.Base;
 using MireTix.Discrete.Jimdo.HtmlParser;
 using MireTix.Discrete.Jimdo.Importer;
 using MireTix.Discrete.Jimdo.MenuParser;

@@ -1,5 +1,6 @@
 using System;
 using MireTix.Discrete.Base;
+using MireTix.Importer.Base;
 using MireTix.Discrete.Joomla.HtmlParser;
 using MireTix.Discrete.Joomla.Importer;
 using MireTix.Discrete.Joomla.MenuParser;

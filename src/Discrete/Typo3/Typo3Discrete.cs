@@ -1,5 +1,6 @@
 using System;
 using MireTix.Discrete.Base;
+using MireTix.Importer.Base;
 using MireTix.Discrete.Typo3.HtmlParser;
 using MireTix.Discrete.Typo3.Importer;
 using MireTix.Discrete.Typo3.MenuParser;

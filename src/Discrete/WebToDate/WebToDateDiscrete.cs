@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using MireTix.Discrete.Base;
+using MireTix.Importer.Base;
 using MireTix.Discrete.WebToDate.HtmlParser;
 using MireTix.Discrete.WebToDate.Importer;
 using MireTix.Main;

@@ -24,6 +24,13 @@ namespace MireTix.Helper.Xml
         XmlNode[] nodeArray = nodes.ToArray();
         foreach (XmlNode node in nodeArray)
         {
+          XmlAttribute attribute = node as XmlAttribute;
+          if (attribute != null)
+          {
+            attribute.OwnerElement?.Attributes.Remove(attribute);
+            continue;
+          }
+
           XmlNode parentNode = node.ParentNode;
           if (parentNode != null)
           {

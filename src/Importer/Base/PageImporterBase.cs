@@ -8,12 +8,10 @@ using MireTix.Results;
 using MireTix.Helper.Xml;
 using System.Xml;
 using System.Text.RegularExpressions;
-using MireTix.Exceptions;
 using MireTix.Helper;
 using System.Web;
 using System.Diagnostics;
 using MireTix.Parser;
-using MireTix.Extensions;
 
 namespace MireTix.Importer.Base
 {

@@ -4,7 +4,6 @@ using MireTix.Parser.Html;
 using MireTix.Helper.Xml;
 using MireTix.Results;
 using System.Xml.XPath;
-using MireTix.Extensions;
 
 namespace MireTix.Discrete.General.HtmlParser
 {

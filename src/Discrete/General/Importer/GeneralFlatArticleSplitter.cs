@@ -109,7 +109,7 @@ namespace MireTix.Discrete.General.Importer
 			foreach (XmlNode head in detected)
 			{
 				XmlNode blockParentNode = head.GetBlockParentNode();
-				if (blockParentNode != null)
+				if (blockParentNode != null && !nodes.Contains(blockParentNode))
 				{
 					nodes.Add(blockParentNode);
 				}

@@ -8,10 +8,8 @@ using MireTix.Helper.Xml;
 using MireTix.Helper;
 using System.Xml;
 using Sgml;
-using MireTix.Exceptions;
 using System.Web;
 using MireTix.Parser;
-using MireTix.Extensions;
 
 namespace MireTix.Discrete.General.Importer
 {

@@ -3,7 +3,6 @@ using System.Xml;
 using MireTix.Main;
 using MireTix.Parser;
 using MireTix.Results;
-using MireTix.Results.Interface;
 
 namespace MireTix.Discrete.General.MenuParserController
 {

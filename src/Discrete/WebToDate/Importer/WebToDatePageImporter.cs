@@ -12,6 +12,12 @@ namespace MireTix.Discrete.WebToDate.Importer
 		}
 
 
+		protected override ArticleImporterBase GetArticleImporter()
+		{
+			return new WebToDateArticleImporter(Page);
+		}
+
+
 		protected override ContentNodeDetectorBase GetContentNodeDetector()
 		{
 			return new WebToDateContentNodeDetector(Doc);

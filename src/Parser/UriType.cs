@@ -1,0 +1,9 @@
+namespace MireTix.Parser
+{
+    public enum UriType
+    {
+        Content,
+        Resource,
+        Unknown
+    }
+}
