@@ -32,7 +32,7 @@ namespace MireTix.Discrete.WordPress.Importer
 			if (articles.Count <= 0)
 			{
 				// apply default detection logic
-				articles = new XmlArticleCollection(base.DetectArticles());
+				articles = base.DetectArticles();
 			}
 
 			return articles;
