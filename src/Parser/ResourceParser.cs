@@ -49,6 +49,7 @@ namespace MireTix.Parser
             using (var reader = new SgmlReader())
             {
                 reader.DocType = "HTML";
+                reader.IgnoreDtd = true;
                 reader.CaseFolding = CaseFolding.ToLower;
                 reader.InputStream = new StringReader("<div>" + Html + "</div>");
 

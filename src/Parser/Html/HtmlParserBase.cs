@@ -69,6 +69,7 @@ namespace MireTix.Parser.Html
                 using (SgmlReader sgmlReader = new SgmlReader())
                 {
                     sgmlReader.DocType = docType;
+                    sgmlReader.IgnoreDtd = true; // Don't load the DTD that the page's DOCTYPE names.
                     sgmlReader.CaseFolding = CaseFolding.ToLower;
                     sgmlReader.WhitespaceHandling = WhitespaceHandling.All;
                     sgmlReader.InputStream = sr;
