@@ -41,8 +41,9 @@ namespace MireTix.Discrete.General.Importer
                 {
                     if (node.ChildNodes.Count > 0)
                     {
-                        var childs = node.ChildNodes.Cast<XmlNode>().Where(x => !x.IsNodeEmpty());
-                        articles.Add(new XmlArticle(childs));
+                        var childs = node.ChildNodes.Cast<XmlNode>().Where(x => !x.IsNodeEmpty()).ToList();
+                        if (!articles.Any(a => a.ArticleNodes.SequenceEqual(childs)))
+                            articles.Add(new XmlArticle(childs));
                     }
                 }
             }

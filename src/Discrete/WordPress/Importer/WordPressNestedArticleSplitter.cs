@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml;
 using MireTix.Discrete.General.Importer;
 using MireTix.Helper.Xslt;
@@ -21,7 +22,7 @@ namespace MireTix.Discrete.WordPress.Importer
                 CheckAddNodeChilds(articles, contentNode.SelectNodes(@".//*[z:is-regex-match(@id, 'post-[0-9]+')]", XPathHelper.GetCommonFunctionsContext()));
                 CheckAddNodeChilds(articles, contentNode.SelectNodes(@".//*[z:is-regex-match(@class, '\bpost\b')]", XPathHelper.GetCommonFunctionsContext()));
 
-                articles.AddRange(base.Split(contentNode));
+                articles.AddRange(base.Split(contentNode).Where(b => !articles.Any(a => a.ArticleNodes.SequenceEqual(b.ArticleNodes))).ToList());
             }
             return articles;
         }
