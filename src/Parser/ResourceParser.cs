@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using Sgml;
 using MireTix.Main;
+using MireTix.Parser.Html;
 
 namespace MireTix.Parser
 {
@@ -49,6 +50,7 @@ namespace MireTix.Parser
             using (var reader = new SgmlReader())
             {
                 reader.DocType = "HTML";
+                reader.Dtd = HtmlParserBase.HtmlDtd;
                 reader.IgnoreDtd = true;
                 reader.CaseFolding = CaseFolding.ToLower;
                 reader.InputStream = new StringReader("<div>" + Html + "</div>");

@@ -15,6 +15,9 @@ namespace MireTix.Parser.Html
 
     internal abstract class HtmlParserBase
 	{
+        // SgmlReader carries its HTML DTD as a resource but does not find it for DocType "HTML".
+        internal static readonly SgmlDtd HtmlDtd = SgmlDtd.Parse(null, "HTML", new StreamReader(typeof(SgmlReader).Assembly.GetManifestResourceStream("Html.dtd")), null, null, new NameTable());
+
         #region Protected and Private Methods
 
         protected abstract void DoCleanup(XmlDocument xml);
@@ -69,6 +72,7 @@ namespace MireTix.Parser.Html
                 using (SgmlReader sgmlReader = new SgmlReader())
                 {
                     sgmlReader.DocType = docType;
+                    sgmlReader.Dtd = HtmlDtd;
                     sgmlReader.IgnoreDtd = true; // Don't load the DTD that the page's DOCTYPE names.
                     sgmlReader.CaseFolding = CaseFolding.ToLower;
                     sgmlReader.WhitespaceHandling = WhitespaceHandling.All;
