@@ -4,12 +4,13 @@ namespace MireTix.Helper
   {
     public static string LimitLength(string text, int maxLength)
     {
-      if (string.IsNullOrEmpty(text) || maxLength <= 0 || text.Trim().Length <= maxLength)
+      if (string.IsNullOrEmpty(text) || maxLength <= 0 || text.Length <= maxLength)
       {
         return text;
       }
 
-      return text.Trim().Substring(0, maxLength);
+      text = text.Trim();
+      return text.Length <= maxLength ? text : text.Substring(0, maxLength);
     }
   }
 }

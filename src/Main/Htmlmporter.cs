@@ -27,8 +27,8 @@ namespace MireTix.Main
         /// <summary>
         ///     Cache for index.html > linked pages
         /// </summary>
-        readonly Dictionary<int, UriResourceInformation[]> _cachedChildPageFiles
-            = new Dictionary<int, UriResourceInformation[]>();
+        readonly Dictionary<Uri, UriResourceInformation[]> _cachedChildPageFiles
+            = new Dictionary<Uri, UriResourceInformation[]>();
 
         readonly HtmlImportConfiguration _configuration;
 
@@ -254,7 +254,7 @@ namespace MireTix.Main
         UriResourceInformation[] detectChildPageFiles(ImportedPage page)
         {
             UriResourceInformation[] result;
-            if (_cachedChildPageFiles.TryGetValue(page.GetHashCode(), out result))
+            if (_cachedChildPageFiles.TryGetValue(page.Uri.AbsoluteUri, out result))
                 return result;
             var discrete = DiscreteFactory.CreateDiscrete(_configuration, page.Content);
             try
@@ -263,14 +263,14 @@ namespace MireTix.Main
 
                 var links = parser.ExtractLinksFromHtml(false);
 
-                _cachedChildPageFiles[page.GetHashCode()] = links.ToArray(); // Cache add
+                _cachedChildPageFiles[page.Uri.AbsoluteUri] = links.ToArray(); // Cache add
                 return links.ToArray();
             }
             catch (SgmlParseException sgmlException)
             {
                 System.Diagnostics.Trace.TraceWarning("Ignoring exception during SGML parsing: {0}", sgmlException);
                 result = new UriResourceInformation[0];
-                _cachedChildPageFiles[page.GetHashCode()] = result; // Cache add
+                _cachedChildPageFiles[page.Uri.AbsoluteUri] = result; // Cache add
                 return result;
             }
         }

@@ -40,7 +40,7 @@ namespace MireTix.Results
 
                 if (string.IsNullOrEmpty(title))
                 {
-                    var folderNames = ImportResult.ImportConfiguration.SourceFolderPath.Split('\\');
+                    var folderNames = ImportResult.ImportConfiguration.SourceFolderPath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                     if (folderNames.Length <= 0)
                         return Properties.Resources.Home;
                     return folderNames[folderNames.Length - 1];

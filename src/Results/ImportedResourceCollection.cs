@@ -33,7 +33,7 @@ namespace MireTix.Results
         {
             if (doesContain(item))
             {
-                return Find(x => x == item); // same object reference
+                return Find(x => x.Equals(item)); // the one with the same URI
             }
             Add(item);
             return item;

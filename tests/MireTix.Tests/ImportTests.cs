@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using MireTix.Discrete.General;
 using MireTix.Discrete.WebToDate;
+using MireTix.Helper.Xml;
 using MireTix.Helper.Xslt;
 using MireTix.Main;
 using MireTix.Parser;
@@ -51,6 +52,7 @@ namespace MireTix.Tests
             Assert.Contains("Hello, see", welcome.HtmlContent);
             Assert.DoesNotContain("onclick", welcome.HtmlContent);
             Assert.Equal("logo.png", Assert.Single(welcome.LinkedRessources).FileName);
+            Assert.Empty(welcome.LinkedOthers);
             Assert.Same(about, Assert.Single(welcome.LinkedPages));
             Assert.Equal("prices.pdf", Assert.Single(index.Articles[1].LinkedRessources).FileName);
 
@@ -59,6 +61,27 @@ namespace MireTix.Tests
             Assert.Equal("Team", team.Link.LinkText);
             Assert.Same(result.Menu.RootItems[1], team.Parent);
             Assert.Equal(3, result.Menu.AllItems.Count);
+        }
+
+        [Fact]
+        public void AddDistinctReturnsTheResourceWithTheSameUri()
+        {
+            var result = Import("General");
+            var logo = result.AllResources[0];
+
+            var again = new ImportedResource(result, new UriResourceInformation(null, "logo.png", logo.Uri.AbsoluteUri, null, UriType.Resource, "img", null));
+
+            Assert.Same(logo, result.AllResources.AddDistinct(again));
+            Assert.Equal(2, result.AllResources.Count);
+        }
+
+        [Fact]
+        public void SafeGetOuterXmlKeepsAnElementWithoutChildren()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<p>Logo <img src='logo.png'/></p>");
+
+            Assert.Equal("<img src=\"logo.png\" />", doc.SelectSingleNode("//img").SafeGetOuterXml());
         }
 
         [Fact]

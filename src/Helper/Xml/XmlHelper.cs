@@ -113,7 +113,7 @@ namespace MireTix.Helper.Xml
 
     public static string SafeGetOuterXml(this XmlNode node)
     {
-      if (node == null || node.ChildNodes.Count <= 0)
+      if (node == null)
       {
         return string.Empty;
       }

@@ -94,7 +94,7 @@ namespace MireTix.Importer.Base
                         article.LinkedPages.Add(page);
                     }
 
-                    ImportedResource others = this.Page.ImportResult.AllResources.GetResourceByUri(uri, true);
+                    ImportedResource others = uri.IsResourceUri ? null : this.Page.ImportResult.AllResources.GetResourceByUri(uri, true);
                     if (others != null)
                     {
                         article.LinkedOthers.Add(others);

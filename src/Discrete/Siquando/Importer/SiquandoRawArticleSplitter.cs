@@ -81,7 +81,7 @@ namespace MireTix.Discrete.Siquando.Importer
                 var splittedNodes = new List<XmlNode>();
                 foreach (XmlNode node in xmlArticle.ArticleNodes)
                 {
-                    var containers = node.SelectNodes("div[@class='columncontainer']/div[@class='column']");
+                    var containers = node.SelectNodes("self::div[@class='columncontainer']/div[@class='column']");
                     if (containers != null
                         && containers.Count > 0)
                     {
