@@ -73,7 +73,7 @@ namespace MireTix.Importer.Base
         {
             DiscreteBase discrete = DiscreteFactory.CreateDiscrete(this.Page.ImportResult.ImportConfiguration, this.Page.Content);
 
-            ResourceParser parser = new ResourceParser(this.Page.ImportResult.ImportConfiguration, discrete, this.Page.Uri, htmlContent, 50000);
+            ResourceParser parser = new ResourceParser(this.Page.ImportResult.ImportConfiguration, discrete, this.Page.Uri, htmlContent, Htmlmporter.MaximumLoopCountPerHtmlDocument);
             List<UriResourceInformation> uris = parser.ExtractLinksFromHtml(false);
             if (uris != null && uris.Count > 0)
             {

@@ -46,7 +46,7 @@ namespace MireTix.Discrete.General.MenuParserController
 
 		private UriResourceInformation[] getLinkInfos(UriResourceInformation pageInformation, XmlNode aNode)
 		{
-			ResourceParser parser = new ResourceParser(ImportConfiguration, FollowChecker, pageInformation, aNode.OuterXml, 50000);
+			ResourceParser parser = new ResourceParser(ImportConfiguration, FollowChecker, pageInformation, aNode.OuterXml, Htmlmporter.MaximumLoopCountPerHtmlDocument);
 			List<UriResourceInformation> linkInfos = parser.ExtractLinksFromHtml(true);
 
 			if (linkInfos != null && linkInfos.Count > 0)

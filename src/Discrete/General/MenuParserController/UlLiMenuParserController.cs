@@ -110,7 +110,7 @@ namespace MireTix.Discrete.General.MenuParserController
 		/// <returns></returns>
 		private UriResourceInformation getLinkInfo(UriResourceInformation pageInformation, XmlNode liNode)
 		{
-			var theParser = new ResourceParser(ImportConfiguration, FollowChecker, pageInformation, liNode.InnerXml, 50000);
+			var theParser = new ResourceParser(ImportConfiguration, FollowChecker, pageInformation, liNode.InnerXml, Htmlmporter.MaximumLoopCountPerHtmlDocument);
 			var links = theParser.ExtractLinksFromHtml(true);
 			if (links != null && links.Count > 0)
 				return links[0];
