@@ -48,12 +48,12 @@ namespace MireTix.Importer.Base
 				}
 			}
 
-			XmlNode end = headlineNode.ParentNode;
-			while (end != null && !end.IsBlockElement())
+			XmlNode blockNode = headlineNode.ParentNode;
+			while (blockNode != null && !blockNode.IsBlockElement())
 			{
-				end = end.ParentNode;
+				blockNode = blockNode.ParentNode;
 			}
-			if (end == null || (!end.IsBlockElement()))
+			if (blockNode == null || (!blockNode.IsBlockElement()))
 			{
 				return null;
 			}
@@ -61,10 +61,10 @@ namespace MireTix.Importer.Base
 			/* special handling for table elements ... 
 			 * clone table is converted to div 
 			 * all data cells is moved to this div */
-			if (end.IsName("table"))
+			if (blockNode.IsName("table"))
 			{
 				XmlElement theDiv = Doc.CreateElement("div");
-				XmlNodeList dataElementsList = end.SelectNodes(".//th | .//td");
+				XmlNodeList dataElementsList = blockNode.SelectNodes(".//th | .//td");
 				if (dataElementsList != null && dataElementsList.Count > 0)
 				{
 					List<XmlNode> movingChilds = new List<XmlNode>();
@@ -103,10 +103,10 @@ namespace MireTix.Importer.Base
 				}
 
 				// set the new div instead of the table ...
-				end = theDiv;
+				blockNode = theDiv;
 			}
 
-			return end;
+			return blockNode;
 		}
 
 	}

@@ -89,16 +89,16 @@ namespace MireTix.Importer.Base
                             XmlDocument doc = node.OwnerDocument;
                             if (doc != null)
                             {
-                                XmlElement simiDiv = doc.CreateElement("dummy");
+                                XmlElement wrapper = doc.CreateElement("dummy");
 
                                 node.Remove();
 
-                                simiDiv.AppendChild(node);
+                                wrapper.AppendChild(node);
 
                                 doCleanHtml(node);
                                 this.CleanHtml(node);
 
-                                list.AddRange(simiDiv.ChildNodes.Cast<XmlNode>());
+                                list.AddRange(wrapper.ChildNodes.Cast<XmlNode>());
                             }
                         }
                         xmlArticle.ArticleNodes.Clear();

@@ -37,12 +37,12 @@ namespace MireTix.Discrete.General.Importer
 			if (contentNode != null)
 			{
 				// clone node to avoid modification of parent document
-				XmlNode contentNeClone = contentNode.CloneNode(true);
+				XmlNode contentNodeClone = contentNode.CloneNode(true);
 
-				XmlNode[] detectedParents = doDetectHeadlineParents(contentNeClone);
+				XmlNode[] detectedParents = doDetectHeadlineParents(contentNodeClone);
 				if (detectedParents == null)
 				{
-					detectedParents = new[] { contentNeClone };
+					detectedParents = new[] { contentNodeClone };
 				}
 
 				XmlArticle currentArticle = null;

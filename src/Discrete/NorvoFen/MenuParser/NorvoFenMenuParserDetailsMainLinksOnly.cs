@@ -43,20 +43,20 @@ namespace MireTix.Discrete.NorvoFen.MenuParser
     /// <param name="doc">The doc.</param>
     public override Menu CheckDoHandle(UriResourceInformation pageInformation, XmlDocument doc)
     {
-      var doParseMenu = doc.SelectSingleNode("//*[@id='mainmenu' or @id='menu1area']");
-      if (doParseMenu == null)
+      var menuNode = doc.SelectSingleNode("//*[@id='mainmenu' or @id='menu1area']");
+      if (menuNode == null)
       {
         // This runs only when no container id matched. For <td><a class='MENU'>Home</a><a
         // class='ACTIVE'>News</a></td>, the first matching link's parent, the td, becomes the menu
         // root. The class must equal MENU or ACTIVE exactly, including case.
         var anker = doc.SelectSingleNode("//a[@class='MENU' or @class='ACTIVE']");
         if (anker != null)
-          doParseMenu = anker.ParentNode;
+          menuNode = anker.ParentNode;
       }
 
-      if (doParseMenu != null)
+      if (menuNode != null)
       {
-        return new MainLinksOnlyMenuParserController(ImportConfiguration, FollowChecker).DoParseMenu(pageInformation, doParseMenu);
+        return new MainLinksOnlyMenuParserController(ImportConfiguration, FollowChecker).DoParseMenu(pageInformation, menuNode);
       }
 
       return base.CheckDoHandle(pageInformation, doc);
