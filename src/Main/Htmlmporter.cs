@@ -80,8 +80,7 @@ namespace MireTix.Main
 
         private static void processMenu(HtmlImportResult result, UriResourceInformation resourceInformation)
         {
-            var menu = MenuParserController.ParseMenu(result, resourceInformation);
-            result.Menu = menu;
+            result.Menu = MenuParserController.ParseMenu(result, resourceInformation);
         }
 
         private void doParsePages(HtmlImportResult result)
@@ -109,11 +108,10 @@ namespace MireTix.Main
 
             var source = StringFromFileReader.ReadAllText(entryPages[0].FullName);
             var discrete = DiscreteFactory.CreateDiscrete(_configuration, source);
-            var uri = new UriResourceInformation(discrete, entryPages[0].FullName,
+            return new UriResourceInformation(discrete, entryPages[0].FullName,
                 new Uri(entryPages[0].FullName),// absolute
                 new Uri(entryPages[0].DirectoryName),// relative
                 UriType.Content, null, null);
-            return uri;
         }
 
         ImportedPage processFile(HtmlImportResult result, ImportedPage parentPage, UriResourceInformation uri, UriType uriType)

@@ -96,8 +96,7 @@ namespace MireTix.Results
                 if (_document == null)
                 {
                     var discrete = DiscreteFactory.CreateDiscrete(ImportResult.ImportConfiguration, Content);
-                    var hp = discrete.CreateHtmlParser();
-                    _document = hp.CreateDocument(Content);
+                    _document = discrete.CreateHtmlParser().CreateDocument(Content);
                 }
                 return _document;
             }

@@ -29,8 +29,7 @@ namespace MireTix.Discrete.Drupal
 		/// <returns></returns>
 		public override bool IsSuitableForHtml(string htmlContent)
 		{
-			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.Drupal;
-			return result;
+			return CmsTypeDetector.Detect(htmlContent) == CmsType.Drupal;
 		}
 
 

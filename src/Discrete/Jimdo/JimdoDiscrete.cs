@@ -29,8 +29,7 @@ namespace MireTix.Discrete.Jimdo
 		/// <returns></returns>
 		public override bool IsSuitableForHtml(string htmlContent)
 		{
-			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.Jimdo;
-			return result;
+			return CmsTypeDetector.Detect(htmlContent) == CmsType.Jimdo;
 		}
 
 

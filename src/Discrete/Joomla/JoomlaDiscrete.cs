@@ -29,8 +29,7 @@ namespace MireTix.Discrete.Joomla
 		/// <returns></returns>
 		public override bool IsSuitableForHtml(string htmlContent)
 		{
-			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.Joomla;
-			return result;
+			return CmsTypeDetector.Detect(htmlContent) == CmsType.Joomla;
 		}
 
 

@@ -29,8 +29,7 @@ namespace MireTix.Discrete.Typo3
 		/// <returns></returns>
 		public override bool IsSuitableForHtml(string htmlContent)
 		{
-			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.Typo3;
-			return result;
+			return CmsTypeDetector.Detect(htmlContent) == CmsType.Typo3;
 		}
 
 

@@ -29,8 +29,7 @@ namespace MireTix.Discrete.WebToDate
 		/// <returns></returns>
 		public override bool IsSuitableForHtml(string htmlContent)
 		{
-			bool result = CmsTypeDetector.Detect(htmlContent) == CmsType.WebToDate;
-			return result;
+			return CmsTypeDetector.Detect(htmlContent) == CmsType.WebToDate;
 		}
 
 

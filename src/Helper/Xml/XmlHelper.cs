@@ -12,8 +12,7 @@ namespace MireTix.Helper.Xml
     {
       if (nodes != null)
       {
-        XmlNode[] nodeArray = nodes.Cast<XmlNode>().ToArray();
-        nodeArray.RemoveAll();
+        nodes.Cast<XmlNode>().RemoveAll();
       }
     }
 

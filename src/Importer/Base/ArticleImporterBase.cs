@@ -48,9 +48,7 @@ namespace MireTix.Importer.Base
         /// <param name="xmlArticle">Artikelknoten</param>
         protected virtual void ParseTitle(ImportedArticle article, XmlArticle xmlArticle)
         {
-            string headline = xmlArticle.GetHeadline();
-
-            article.Heading = headline;
+            article.Heading = xmlArticle.GetHeadline();
         }
 
         /// <summary>

@@ -23,10 +23,7 @@ namespace MireTix.Discrete.General.Importer
 				return new XmlArticleCollection();
 			}
 
-			XmlArticleCollection rawCollection = doFirstRawSplitting(contentNode);
-			rawCollection = rawCollection.DoCombineHeadlineAndContent();
-
-			return rawCollection;
+			return doFirstRawSplitting(contentNode).DoCombineHeadlineAndContent();
 		}
 
 		#region split into articles

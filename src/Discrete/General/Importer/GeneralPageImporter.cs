@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using MireTix.Discrete.General.MenuParser;
 using MireTix.Importer.Base;
 using MireTix.Importer.Helper;
@@ -62,7 +61,7 @@ namespace MireTix.Discrete.General.Importer
 
             if (body != null)
             {
-                ret.Add(new XmlArticle(body.ChildNodes.Cast<XmlNode>()));
+                ret.Add(new XmlArticle(body.ChildNodes));
             }
             return ret;
         }

@@ -14,10 +14,7 @@ namespace MireTix.Discrete.Jimdo.Importer
 
 		public override XmlArticleCollection Split(XmlNode contentNode)
 		{
-			XmlArticleCollection rawCollection = doRawSplitting(contentNode);
-			rawCollection = rawCollection.DoCombineHeadlineAndContent();
-
-			return rawCollection;
+			return doRawSplitting(contentNode).DoCombineHeadlineAndContent();
 		}
 
 		private static XmlArticleCollection doRawSplitting(XmlNode contentNode)

@@ -28,11 +28,9 @@ namespace MireTix.Discrete.Jimdo.Importer
 
         protected override XmlArticleCollection DetectArticles()
         {
-            var detector = GetContentNodeDetector();
-            var allContentNode = detector.Detect();
+            var allContentNode = GetContentNodeDetector().Detect();
 
-            var splitter = new JimdoFlatArticleSplitter(Doc);
-            var articles = splitter.Split(allContentNode);
+            var articles = new JimdoFlatArticleSplitter(Doc).Split(allContentNode);
             if (articles.Count <= 0)
             {
                 // apply default detection logic

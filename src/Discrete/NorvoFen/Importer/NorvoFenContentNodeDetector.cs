@@ -32,8 +32,7 @@ namespace MireTix.Discrete.NorvoFen.Importer
         {
             if (node != null)
             {
-                var noscripts = node.SelectNodes(@".//noscript");
-                XmlHelper.RemoveAll(noscripts);
+                XmlHelper.RemoveAll(node.SelectNodes(@".//noscript"));
             }
             return base.RemoveNonContentStuff(node);
         }

@@ -18,8 +18,7 @@ namespace MireTix.Discrete.NorvoFen.Importer
 
         protected override ContentNodeDetectorBase GetContentNodeDetector()
         {
-            var contentNodeDetector = new NorvoFenContentNodeDetector(Doc);
-            return contentNodeDetector;
+            return new NorvoFenContentNodeDetector(Doc);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using MireTix.Importer.Base;
 using MireTix.Results;
 using System.Xml;
@@ -42,7 +41,7 @@ namespace MireTix.Discrete.Siquando.Importer
 				XmlNode body = Doc.SelectSingleNode("//body");
 				if (body != null)
 				{
-					articles.Add(new XmlArticle(body.ChildNodes.Cast<XmlNode>()));
+					articles.Add(new XmlArticle(body.ChildNodes));
 				}
 			}
 
@@ -53,11 +52,8 @@ namespace MireTix.Discrete.Siquando.Importer
 		{
 			if (contentNode != null)
 			{
-				XmlNodeList breadCrumbNodes = contentNode.SelectNodes(".//*[@id='breadcrumbs' or @class='breadcrumbs']");
-				breadCrumbNodes.RemoveAll();
-
-				XmlNodeList moreNodes = contentNode.SelectNodes(".//*[@id='more' or @class='more']");
-				moreNodes.RemoveAll();
+				contentNode.SelectNodes(".//*[@id='breadcrumbs' or @class='breadcrumbs']").RemoveAll();
+				contentNode.SelectNodes(".//*[@id='more' or @class='more']").RemoveAll();
 			}
 
 			base.CleanHtml(contentNode);

@@ -24,8 +24,7 @@ namespace MireTix.Discrete.WordPress.Importer
         {
             if (node != null)
             {
-                var streamers = node.SelectNodes(@".//*[@class='sidebar']");
-                XmlHelper.RemoveAll(streamers);
+                XmlHelper.RemoveAll(node.SelectNodes(@".//*[@class='sidebar']"));
             }
             return base.RemoveNonContentStuff(node);
         }
