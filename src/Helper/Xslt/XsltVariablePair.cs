@@ -2,7 +2,7 @@ using System.Xml.XPath;
 
 namespace MireTix.Helper.Xslt
 {
-    public class XltVariablePair
+    public class XsltVariablePair
     {
         public string Name { get; set; }
         public object Value { get; set; }
