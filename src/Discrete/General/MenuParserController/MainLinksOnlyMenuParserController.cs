@@ -6,8 +6,6 @@ using MireTix.Results;
 
 namespace MireTix.Discrete.General.MenuParserController
 {
-	// ReSharper disable once ClassNeverInstantiated.Local
-	//				Dynamic instantiation
 	internal class MainLinksOnlyMenuParserController
 	{
 		public HtmlImportConfiguration ImportConfiguration { get; private set; }
